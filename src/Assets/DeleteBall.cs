@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DeleteBall : MonoBehaviour
+{
+    void OnBecameInvisible()
+    {
+        Destroy(gameObject);
+    }
+}
