@@ -1,0 +1,4 @@
+public interface IPickup
+{
+    void Collect(PlayerScript player);
+}
