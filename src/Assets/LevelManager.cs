@@ -27,7 +27,7 @@ public class LevelManager : MonoBehaviour
 
     public void Winning()
     {
-        SceneManager.LoadScene("WinScene");
+        SceneManager.LoadScene("WinningScreen");
     }
 
     public void QuitGame()
