@@ -3,11 +3,12 @@ using System.Reflection;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
 
 // Does the Unity player's part: builds the scenes, loads the start scene and plays it from typed commands.
 Scenes.Register();
 PlayerPrefs.Open("playerprefs.txt");
-var shown = new Dictionary<UnityEngine.Object, string>();
+var shown = new Dictionary<Object, string>();
 bool loaded = false;
 SceneManager.sceneLoaded += (scene, mode) =>
 {
@@ -26,7 +27,7 @@ for (string line; !Application.quitRequested && (line = Console.ReadLine()) != n
     }
     float number = 0f;
     bool numeric = words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
-    var dropdown = UnityEngine.Object.FindObjectOfType<TMP_Dropdown>();
+    var dropdown = Object.FindObjectOfType<TMP_Dropdown>();
     if (words[0] == "choose" && numeric && dropdown != null && number >= 0 && number < dropdown.options.Count)
     {
         dropdown.value = (int)number;
@@ -43,7 +44,7 @@ for (string line; !Application.quitRequested && (line = Console.ReadLine()) != n
     }
     else if (words[0] == "click" && words.Length == 2 && words[1].Split('.') is [var type, var method])
     {
-        var target = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name == type);
+        var target = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name == type);
         var action = target?.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, Type.EmptyTypes);
         if (action == null)
         {
@@ -84,8 +85,8 @@ void Play(int frames)
 
 void Show()
 {
-    var texts = UnityEngine.Object.FindObjectsOfType<TMP_Text>().Select(t => ((UnityEngine.Object)t, t.text))
-        .Concat(UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>().Select(t => ((UnityEngine.Object)t, t.text)));
+    var texts = Object.FindObjectsOfType<TMP_Text>().Select(t => ((Object)t, t.text))
+        .Concat(Object.FindObjectsOfType<UnityEngine.UI.Text>().Select(t => ((Object)t, t.text)));
     foreach (var (text, value) in texts.Where(t => t.text != null && shown.GetValueOrDefault(t.Item1) != t.text))
     {
         shown[text] = value;

@@ -27,7 +27,6 @@ public struct Vector2
     public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
     public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
     public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-    public override string ToString() => $"({x:F2}, {y:F2})";
 }
 
 public struct Vector3
@@ -56,7 +55,6 @@ public struct Vector3
     public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
     public override bool Equals(object other) => other is Vector3 v && this == v;
     public override int GetHashCode() => (x, y, z).GetHashCode();
-    public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 }
 
 public struct Quaternion

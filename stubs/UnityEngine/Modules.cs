@@ -6,7 +6,6 @@ namespace UnityEngine;
 public static class Time
 {
     public static float deltaTime { get; internal set; }
-    public static float time => (float)PlayerLoop.time;
 }
 
 public static class Input
@@ -28,7 +27,6 @@ public static class PlayerPrefs
     public static void Open(string path)
     {
         file = path;
-        keys.Clear();
         foreach (var line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
         {
             var parts = line.Split('\t');

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine, written for this project: objects, components and assets, as the game's scripts use them.
 using System.Collections;
-using System.Reflection;
 
 namespace UnityEngine;
 
@@ -27,46 +26,31 @@ public class Object
 
     public static T[] FindObjectsOfType<T>() where T : Object => PlayerLoop.Live().SelectMany(g => g.components).OfType<T>().ToArray();
 
+    // Clones the object, its components with their field values, and its children into the scene, then runs Awake on the clones.
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
-        var map = new Dictionary<Object, Object>();
-        var copy = Clone(original, map, null);
+        int first = PlayerLoop.objects.Count;
+        var copy = Clone(original, null);
         copy.transform.position = position;
-        foreach (var (from, to) in map.Where(p => p.Key is Component && p.Key is not Transform))
+        foreach (var behaviour in PlayerLoop.objects.Skip(first).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList())
         {
-            for (var type = from.GetType(); type != typeof(Component); type = type.BaseType)
-            {
-                foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    var value = field.GetValue(from);
-                    if (type != typeof(MonoBehaviour))
-                    {
-                        field.SetValue(to, value is Object o && map.TryGetValue(o, out var mapped) ? mapped : value);
-                    }
-                }
-            }
-        }
-        foreach (var component in map.Values.OfType<MonoBehaviour>())
-        {
-            PlayerLoop.Send(component, "Awake");
+            PlayerLoop.Send(behaviour, "Awake");
         }
         return copy;
     }
 
-    private static GameObject Clone(GameObject original, Dictionary<Object, Object> map, Transform parent)
+    private static GameObject Clone(GameObject original, Transform parent)
     {
         var copy = new GameObject(original.name + (parent == null ? "(Clone)" : "")) { tag = original.tag, activeSelf = original.activeSelf };
         copy.transform.parent = parent;
         copy.transform.localPosition = original.transform.localPosition;
-        map[original] = copy;
-        map[original.transform] = copy.transform;
         foreach (var component in original.components.Where(c => c is not Transform))
         {
-            map[component] = copy.Attach((Component)Activator.CreateInstance(component.GetType()));
+            copy.Attach((Component)component.MemberwiseClone());
         }
         foreach (Transform child in original.transform)
         {
-            Clone(child.gameObject, map, copy.transform);
+            Clone(child.gameObject, copy.transform);
         }
         return copy;
     }
@@ -200,7 +184,6 @@ public class ScriptableObject : Object
     public static T CreateInstance<T>() where T : ScriptableObject, new() => new T();
 }
 
-[AttributeUsage(AttributeTargets.Field)]
 public class SerializeField : Attribute
 {
 }
