@@ -94,8 +94,9 @@ public static class Scenes
         var path = Make("Path", true);
         foreach (var waypoint in waypoints)
         {
-            new GameObject("Waypoint").transform.parent = path.transform;
-            path.transform.Cast<Transform>().Last().position = waypoint;
+            var point = new GameObject("Waypoint").transform;
+            point.parent = path.transform;
+            point.position = waypoint;
         }
         return path;
     }
