@@ -3,24 +3,24 @@ using UnityEngine;
 
 public class HealthDisplay : MonoBehaviour
 {
-    TMP_Text Health;
+    TMP_Text healthText;
     PlayerHealth playerHealth;
 
     void Start()
     {
-        Health = GetComponent<TMP_Text>();
+        healthText = GetComponent<TMP_Text>();
         playerHealth = FindObjectOfType<PlayerHealth>();
         Updatehealth(playerHealth.GetHealth());
     }
 
     void Update()
     {
-        Health.text  = "Health: " + playerHealth.GetHealth().ToString();
+        healthText.text  = "Health: " + playerHealth.GetHealth().ToString();
     }
 
     public void Updatehealth( int health)
     {
-        Health.text  = "Health: " + health.ToString();
+        healthText.text  = "Health: " + health.ToString();
     }
 
 

@@ -3,25 +3,25 @@ using UnityEngine;
 
 public class ScoreDisplayer : MonoBehaviour
 {
-    TMP_Text Score;
-    PlayerScript playerscript;
+    TMP_Text scoreText;
+    PlayerScript playerScript;
 
     void Start()
     {
-        Score = GetComponent<TMP_Text>();
-        playerscript = FindObjectOfType<PlayerScript>();
-        UpdateScore(playerscript.GetScore());
+        scoreText = GetComponent<TMP_Text>();
+        playerScript = FindObjectOfType<PlayerScript>();
+        UpdateScore(playerScript.GetScore());
     }
 
     // Update is called once per frame
     void Update()
     {
-        Score.text = "Score: " + playerscript.GetScore().ToString();
+        scoreText.text = "Score: " + playerScript.GetScore().ToString();
     }
 
     public void UpdateScore(int score)
     {
-        Score.text = "Score: " + score.ToString();
+        scoreText.text = "Score: " + score.ToString();
     }
 
 }
