@@ -13,7 +13,7 @@ public class MoneyPathing : MonoBehaviour
     {
         moveSpeed = waveConfig.GetMoneyMoveSpeed();
         waypointsList = waveConfig.GetPathPrefab();
-        transform.position = waypointsList[0].transform.position;
+        transform.position = waypointsList[0].position;
     }
 
 
@@ -26,7 +26,7 @@ public class MoneyPathing : MonoBehaviour
     {
         if(waypointIndex < waypointsList.Count)
         {
-            Vector3 targetPos = waypointsList[waypointIndex].transform.position;
+            Vector3 targetPos = waypointsList[waypointIndex].position;
             targetPos.z = 0f;
 
             float movementStep = moveSpeed * Time.deltaTime;

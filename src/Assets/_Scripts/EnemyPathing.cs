@@ -14,7 +14,7 @@ public class EnemyPathing : MonoBehaviour
         moveSpeed = waveConfig.GetEnemyMoveSpeed();
         ApplyDifficultySpeed();
         waypointsList = waveConfig.GetPathPrefab();
-        transform.position = waypointsList[0].transform.position;
+        transform.position = waypointsList[0].position;
     }
 
 
